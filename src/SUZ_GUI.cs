@@ -335,7 +335,7 @@ public partial class SUZ_GUI : System.Windows.Forms.Form
 		HeaderListbox.Items.Clear();
 		HeaderListbox.Items.Add("#### PART-NUMBER.... BIN#..  QTY  MIN  MAX  ORD PO#..... ORD_DATE  AVGCOST  YTD");
 		HeaderListbox.Items.Add("");
-		HeaderListbox.Items.Add(QTYYTDZeroQTYZeroYTD.Text);
+		HeaderListbox.Items.Add(QTYYTDNonZeroQTYZeroYTD.Text);
 		this.Cursor = Cursors.WaitCursor;
 		myVector = mySUZ.QTYYTDNonZeroQTYZeroYTD();
 		this.Cursor = Cursors.Default;
