@@ -14,7 +14,7 @@ public partial class SUZ_GUI : System.Windows.Forms.Form
 		if (DataDisplayListbox.SelectedIndex != -1)
 		{
 			string Walk = DataDisplayListbox.SelectedItem.ToString();
-			if (Walk.Substring(0, 3).Equals("INF") | Walk.Substring(0, 3).Equals("Y1:") | Walk.Substring(0, 3).Equals("SUZ") | Walk.Substring(0, 3).Equals("QUA") | Walk.Substring(0, 3).Equals("MIN") | Walk.Substring(17, 3).Equals("SEE") | Walk.Substring(0, 3).Equals("Buy") | HeaderListbox.Items[0].ToString().IndexOf("PART-NUMBER") < 0)
+			if (Walk.Length < 20 || Walk.Substring(0, 3).Equals("INF") | Walk.Substring(0, 3).Equals("Y1:") | Walk.Substring(0, 3).Equals("SUZ") | Walk.Substring(0, 3).Equals("QUA") | Walk.Substring(0, 3).Equals("MIN") | Walk.Substring(17, 3).Equals("SEE") | Walk.Substring(0, 3).Equals("Buy") | HeaderListbox.Items[0].ToString().IndexOf("PART-NUMBER") < 0)
 			{
 				MessageBox.Show("Select a line with a SUZUKI part number", "Click Help", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}

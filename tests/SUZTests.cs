@@ -205,6 +205,9 @@ public class SUZTests
 		DoubleClick(5);
 		Assert.Equal("Edit Part OLD", LastForm().Text);
 		LastForm().Close();
+		List(0).Items.Add("");
+		Answer("");
+		DoubleClick(6);
 	}
 
 	[Fact]
