@@ -13,19 +13,19 @@ public partial class SUZ_GUI : System.Windows.Forms.Form
 		Xref_MGF.openFile();
 		if (DataDisplayListbox.SelectedIndex != -1)
 		{
-			string Walk = DataDisplayListbox.SelectedItem.ToString();
-			if (Walk.Length < 20 || Walk.Substring(0, 3).Equals("INF") | Walk.Substring(0, 3).Equals("Y1:") | Walk.Substring(0, 3).Equals("SUZ") | Walk.Substring(0, 3).Equals("QUA") | Walk.Substring(0, 3).Equals("MIN") | Walk.Substring(17, 3).Equals("SEE") | Walk.Substring(0, 3).Equals("Buy") | HeaderListbox.Items[0].ToString().IndexOf("PART-NUMBER") < 0)
+			string line = DataDisplayListbox.SelectedItem.ToString();
+			if (line.Length < 20 || line.Substring(0, 3).Equals("INF") | line.Substring(0, 3).Equals("Y1:") | line.Substring(0, 3).Equals("SUZ") | line.Substring(0, 3).Equals("QUA") | line.Substring(0, 3).Equals("MIN") | line.Substring(17, 3).Equals("SEE") | line.Substring(0, 3).Equals("Buy") | HeaderListbox.Items[0].ToString().IndexOf("PART-NUMBER") < 0)
 			{
 				MessageBox.Show("Select a line with a SUZUKI part number", "Click Help", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 			else
 			{
-				string WalkPN;
-				if (Walk.Substring(0, 3).Equals("Rev"))
+				string partNumber;
+				if (line.Substring(0, 3).Equals("Rev"))
 				{
-					int index = Walk.IndexOf('>');
+					int index = line.IndexOf('>');
 					EnterPartnumberEdit.Focus();
-					WalkPN = Walk.Substring(index - 17, 15);
+					partNumber = line.Substring(index - 17, 15);
 				}
 				else
 				{
@@ -33,20 +33,20 @@ public partial class SUZ_GUI : System.Windows.Forms.Form
 					EnterPartnumberEdit.Focus();
 					try
 					{
-						WalkPN = Walk.Substring(start, 15);
+						partNumber = line.Substring(start, 15);
 					}
 					catch (System.ArgumentOutOfRangeException)
 					{
-						WalkPN = "0000-00000-00";
+						partNumber = "0000-00000-00";
 					}
 
 				}
 
 				if ((menuItemViewPictures.Checked))
 				{
-					string WalkPNfull = "SUZ" + WalkPN.Trim();
+					string fullPartNumber = "SUZ" + partNumber.Trim();
 					ArrayList Lookup = null;
-					Lookup = mySUZ.lookupMGF(WalkPNfull);
+					Lookup = mySUZ.lookupMGF(fullPartNumber);
 					windowCount = -1;
 					if (Lookup != null)
 					{
@@ -66,7 +66,7 @@ public partial class SUZ_GUI : System.Windows.Forms.Form
 							{
 								string imageName = ((string) Lookup[i]).Trim();
 								myPicture[windowCount].setImage(SUZ_Files.Directory + imageName, SUZ_Files.Directory + defaultImage);
-								myPicture[windowCount].Text = WalkPNfull;
+								myPicture[windowCount].Text = fullPartNumber;
 								myPicture[windowCount].Show();
 								myPicture[windowCount].Focus();
 								myPicture[windowCount].sizeImage(menuItemViewCropPictureWindows.Checked);
@@ -89,12 +89,12 @@ public partial class SUZ_GUI : System.Windows.Forms.Form
 				}
 				if (HeaderListbox.Items[0].ToString().IndexOf("PO##") == - 1)
 				{
-					mySUZ.F1(WalkPN);
+					mySUZ.F1(partNumber);
 					mySavedSelectedIndex = DataDisplayListbox.SelectedIndex;
 				}
 				else
 				{
-					displayVector(mySUZ.EditBackorder(WalkPN));
+					displayVector(mySUZ.EditBackorder(partNumber));
 				}
 			}
 		}
