@@ -10,9 +10,9 @@ public class SUZ_PartComparer : System.Collections.IComparer
 {
 	public virtual int Compare(System.Object x, System.Object y)
 	{
-		byte[] xroute = (byte[])x;
-		byte[] yroute = (byte[])y;
-		return(Hug.ASCIICompare(xroute,yroute,4,9));
+		byte[] xpart = (byte[])x;
+		byte[] ypart = (byte[])y;
+		return(Hug.ASCIICompare(xpart,ypart,4,9));
 	}
 
 }
