@@ -42,11 +42,10 @@ public partial class SUZ_GUI : System.Windows.Forms.Form
 
 				}
 
-				if ((menuItemViewPictures.Checked))
+				if (menuItemViewPictures.Checked)
 				{
 					string fullPartNumber = "SUZ" + partNumber.Trim();
-					ArrayList Lookup = null;
-					Lookup = mySUZ.lookupMGF(fullPartNumber);
+					ArrayList Lookup = mySUZ.lookupMGF(fullPartNumber);
 					windowCount = -1;
 					if (Lookup != null)
 					{
@@ -80,7 +79,7 @@ public partial class SUZ_GUI : System.Windows.Forms.Form
 
 					for (int i = windowCount + 1; i < windowMax; i++)
 					{
-						if ((myPicture[i] != null))
+						if (myPicture[i] != null)
 						{
 							myPicture[i].Dispose();
 							myPicture[i] = null;
@@ -675,11 +674,9 @@ public partial class SUZ_GUI : System.Windows.Forms.Form
         {
             if ((!(WindowState == FormWindowState.Maximized)) && (!(WindowState == FormWindowState.Minimized)))
             {
-                Rectangle bounds = DesktopBounds;
-                if ((bounds.Width > SUZ_Files.getRegMinSizeX()) && (DesktopBounds.Height > SUZ_Files.getRegMinSizeY()))
+                if ((DesktopBounds.Width > SUZ_Files.getRegMinSizeX()) && (DesktopBounds.Height > SUZ_Files.getRegMinSizeY()))
                 {
-                    Point location = DesktopLocation;
-                    SUZ_Files.setRegLocation(location.X, DesktopLocation.Y);
+                    SUZ_Files.setRegLocation(DesktopLocation.X, DesktopLocation.Y);
                 }
             }
         }
