@@ -13,7 +13,7 @@ public class SUZ_F1GUI : System.Windows.Forms.Form
 	private SUZ mySUZ;
 	private string myPartNumber;
 	private byte[] myPart;
-	private TextBox[] boxes = new TextBox[25];
+	private TextBox[] boxes = new TextBox[labels.Length];
 
 	public SUZ_F1GUI(SUZ suz, byte[] part)
 	{
